@@ -1,0 +1,15 @@
+using Android.OS;
+using Android.Content;
+using Android.Runtime;
+using Com.Logos.Commonlogos.LogosServices;
+
+namespace Torbevex.ReaderApp.Android.Prayers
+{
+	public class PrayerListApiCreator : Java.Lang.Object, IServiceCreator
+	{
+		public Java.Lang.Object Create(Context p0)
+		{
+			return new PrayerListApi();
+		}
+	}
+}

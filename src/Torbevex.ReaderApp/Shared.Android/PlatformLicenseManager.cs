@@ -1,0 +1,18 @@
+using Com.Logos.Commonlogos;
+using Torbevex.ReaderApp.Core;
+
+namespace Torbevex.ReaderApp.Android
+{
+	public class PlatformLicenseManager : IPlatformLicenseManager
+	{
+		public bool IsSermonBuilderUnlocked()
+		{
+			return false;
+		}
+
+		public bool IsSermonDocumentUnlocked()
+		{
+			return LogosServices.LicenseManager.IsSermonFeatureUnlocked;
+		}
+	}
+}
