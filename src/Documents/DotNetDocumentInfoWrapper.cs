@@ -58,7 +58,7 @@ namespace Torbevex.ReaderApp.Android.Documents
 
 		public string OwnerId => m_documentInfo.OwnerId;
 
-		public System.Collections.Generic.IList<IDataTypeReference> References => m_documentInfo.References.Select(x => x.ToDotNetDataTypeReference()).ToList();
+		public System.Collections.Generic.IList<IDataTypeReference> References => m_documentInfo.References.Select(x => x.ToDotNetDataTypeReference()).ToList<IDataTypeReference>();
 
 		public string Title => m_documentInfo.Title;
 

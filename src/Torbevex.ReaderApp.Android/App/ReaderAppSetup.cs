@@ -11,6 +11,7 @@ namespace Torbevex.ReaderApp.Android.App
 	using MvvmCross.Platform;
 	using MvvmCross.Platform.Platform;
 	using Utility;
+	using Core = Torbevex.ReaderApp.Core;
 
 	public abstract class ReaderAppSetup : MvxAndroidSetup
 	{

@@ -1,6 +1,5 @@
 using Com.Logos.Datatypes;
 using Torbevex.ReaderApp.Core.DataTypes;
-using Torbevex.ReaderApp.Core.ViewModels.Reference;
 using Libronix.DataTypes;
 using Libronix.DataTypes.Bible;
 using Libronix.DataTypes.Specific;

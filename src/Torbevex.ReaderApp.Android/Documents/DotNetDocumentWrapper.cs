@@ -28,7 +28,7 @@ namespace Torbevex.ReaderApp.Android.Documents
 
 		public bool IsModified => m_document.IsModified;
 
-		public IList<IDataTypeReference> References => m_document.References.Select(x => x.ToDotNetDataTypeReference()).ToList();
+		public IList<IDataTypeReference> References => m_document.References.Select(x => x.ToDotNetDataTypeReference()).ToList<IDataTypeReference>();
 
 		public string Title
 		{

@@ -18,7 +18,7 @@ namespace Torbevex.ReaderApp.Android.Documents
 				.EmptyIfNull()
 				.Where(x => x.Kind == DigitalLibraryDocuments.PassageList.PassageListItemKind.Reference)
 				.Select(x => x.Reference.ToDotNetDataTypeReference())
-				.ToList();
+				.ToList<IDataTypeReference>();
 
 		public int ItemCount() => m_document.ItemCount;
 

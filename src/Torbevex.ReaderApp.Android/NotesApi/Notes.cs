@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Com.Torbevex.Notesapi.V1.Models;
 using Java.Lang;
-using NotesApi = Torbevex.NotesApi.v1;
 
 namespace Torbevex.ReaderApp.Android.Notesapi
 {
+	using NotesApi = Torbevex.NotesApi.v1;
+
 	/// <summary>
 	/// Converts android notes api to the c# version.
 	/// </summary>

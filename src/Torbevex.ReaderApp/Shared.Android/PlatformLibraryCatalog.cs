@@ -5,7 +5,7 @@ using System.Linq;
 using Com.Logos.Commonlogos;
 using Libronix.DigitalLibrary;
 using Libronix.Utility;
-using Shared.Api;
+using Torbevex.ReaderApp.Shared.Api;
 using JavaResourceField = Com.Logos.Digitallibrary.ResourceField;
 using JavaResourceFieldSet = Com.Logos.Digitallibrary.ResourceFieldSet;
 

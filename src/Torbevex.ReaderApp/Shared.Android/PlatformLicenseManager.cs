@@ -12,7 +12,7 @@ namespace Torbevex.ReaderApp.Android
 
 		public bool IsSermonDocumentUnlocked()
 		{
-			return LogosServices.LicenseManager.IsSermonFeatureUnlocked;
+			return CommonLogosServices.LicenseManager.IsSermonFeatureUnlocked;
 		}
 	}
 }

@@ -1,0 +1,26 @@
+// Stand-in for the Java host's bound Facility types (Com.Torbevex.Facility): plain holders of what they are given.
+namespace Com.Torbevex.Facility
+{
+	public class ServiceResultOfT : Java.Lang.Object
+	{
+		public ServiceResultOfT(Java.Lang.Object value) => Value = value;
+
+		public Java.Lang.Object Value { get; }
+	}
+
+	public class ServiceErrorDto : Java.Lang.Object
+	{
+		public ServiceErrorDto(string code, string message, string details, ServiceErrorDto innerError)
+		{
+			Code = code;
+			Message = message;
+			Details = details;
+			InnerError = innerError;
+		}
+
+		public string Code { get; }
+		public string Message { get; }
+		public string Details { get; }
+		public ServiceErrorDto InnerError { get; }
+	}
+}
