@@ -19,6 +19,7 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Environment.SetEnvironmentVariable("HOME", DeviceFolder);
 			global::Android.Content.Context.DatabaseDirectory = Path.Combine(DeviceFolder, "databases");
 			Directory.CreateDirectory(global::Android.Content.Context.DatabaseDirectory);
+			DocumentMigrationTests.WriteOldDocumentsDatabase(Path.Combine(global::Android.Content.Context.DatabaseDirectory, "DocumentInfo.db"));
 
 			Initializer = (DotNetInitializer) new Instantiator().Instantiate("com.logos.dotnet.DotNetInitializer");
 			Initializer.ForceLocale(new Java.Util.Locale("en", "US"));
