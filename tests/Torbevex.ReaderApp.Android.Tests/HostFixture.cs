@@ -21,6 +21,10 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Directory.CreateDirectory(global::Android.Content.Context.DatabaseDirectory);
 			DocumentMigrationTests.WriteOldDocumentsDatabase(Path.Combine(global::Android.Content.Context.DatabaseDirectory, "DocumentInfo.db"));
 
+			// the host's product, as the Java app configures it
+			CommonLogosServices.ProductConfiguration.ConsumerToken = "test-consumer-token";
+			CommonLogosServices.ProductConfiguration.ConsumerSecret = "test-consumer-secret";
+
 			Initializer = (DotNetInitializer) new Instantiator().Instantiate("com.logos.dotnet.DotNetInitializer");
 			Initializer.ForceLocale(new Java.Util.Locale("en", "US"));
 			var builder = new LogosServicesProviders.Builder();

@@ -115,9 +115,16 @@ namespace Libronix.DigitalLibrary.Documents
 			RaiseDocumentChanged(info, DocumentChangedOperation.Removed);
 		}
 
+		// reads the titles only: the DocumentInfo objects may hold changes not yet written
 		public string GenerateUniqueDocumentTitle(string baseTitle, DocumentInfo info)
 		{
-			var otherTitles = new HashSet<string>(GetDocuments().Where(x => x.DocumentId != info.DocumentId).Select(x => UserTitleUtility.NormalizeTitle(x.Title)));
+			var otherTitles = new HashSet<string>();
+			using (var connection = Open())
+			using (var reader = ExecuteReader(connection, "select Title from DocumentInfo where IsDeleted = 0 and Name is not @Name;", "Name", info.DocumentId))
+			{
+				while (reader.Read())
+					otherTitles.Add(UserTitleUtility.NormalizeTitle(reader.GetString(0)));
+			}
 			return TitleUtility.ResolveDuplicateTitleWithoutStrippingSuffix(baseTitle, x => otherTitles.Contains(UserTitleUtility.NormalizeTitle(x)), Culture.Current.FormatCultureInfo);
 		}
 
