@@ -93,14 +93,6 @@ namespace Com.Logos.Commonlogos
 {
 	public interface IJavaActivityLifecycleListener : IJavaObject
 	{
-		void OnCreate(Activity activity);
-		void OnStart(Activity activity);
-		void OnNewIntent(Activity activity);
-		void OnResume(Activity activity);
-		void OnPause(Activity activity);
-		void OnStop(Activity activity);
-		void OnRestart(Activity activity);
-		void OnDestroy(Activity activity);
 	}
 
 	public sealed class ActivityEventArgs : EventArgs

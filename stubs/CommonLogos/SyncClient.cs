@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Android.Runtime;
-using Com.Logos.Sync;
 using Com.Logos.Utility;
 using Java.Util;
 using Object = Java.Lang.Object;

@@ -67,7 +67,6 @@ namespace Logos.Sync.Client
 
 	public enum SyncPurpose
 	{
-		Automatic,
 		User,
 	}
 

@@ -48,6 +48,23 @@ namespace Torbevex.ReaderApp.Android.Tests
 			}
 		}
 
+		[Fact]
+		public void SermonDocumentsStayLockedUntilTheHostsLicenceUnlocksThem()
+		{
+			var licenseManager = MvvmCross.Platform.Mvx.Resolve<Torbevex.ReaderApp.Core.IPlatformLicenseManager>();
+			Assert.False(licenseManager.IsSermonDocumentUnlocked());
+			try
+			{
+				Com.Logos.Commonlogos.CommonLogosServices.LicenseManager.Unlock();
+				Assert.True(licenseManager.IsSermonDocumentUnlocked());
+				Assert.False(licenseManager.IsSermonBuilderUnlocked());
+			}
+			finally
+			{
+				Com.Logos.Commonlogos.CommonLogosServices.LicenseManager = new Com.Logos.Commonlogos.LicenseManager();
+			}
+		}
+
 		readonly HostFixture m_host;
 	}
 }

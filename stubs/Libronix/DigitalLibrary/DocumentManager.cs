@@ -65,8 +65,6 @@ namespace Libronix.DigitalLibrary.Documents
 
 		public DocumentInfo GetMostRecentlyModifiedDocument(DocumentKind kind) => GetDocuments(kind).OrderByDescending(x => x.LastModified).FirstOrDefault();
 
-		public Document OpenDocument(string documentId) => GetDocumentInfo(documentId)?.Open();
-
 		public Document CreateNewDocument(DocumentKind kind)
 		{
 			var info = new DocumentInfo(this, kind, Guid.NewGuid().ToString("N"))

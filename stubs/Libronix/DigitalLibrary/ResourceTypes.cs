@@ -7,26 +7,18 @@ namespace Libronix.DigitalLibrary
 {
 	public enum ResourceTextUnit
 	{
-		Character,
-		Word,
 	}
 
 	public enum TextDirection
 	{
-		Forward,
-		Backward,
 	}
 
 	public enum ResourceMilestoneKind
 	{
-		Point,
-		Range,
 	}
 
 	public enum ResourceMilestoneFallback
 	{
-		None,
-		Previous,
 	}
 
 	public sealed class ResourcePosition
@@ -68,12 +60,6 @@ namespace Libronix.DigitalLibrary
 
 	public sealed class ResourceMilestoneQuery
 	{
-		public ResourceMilestoneQuery(DataTypeReference reference, bool allowFallback)
-		{
-			Reference = reference;
-			AllowFallback = allowFallback;
-		}
-
 		public DataTypeReference Reference { get; }
 
 		public DataTypeReference OverrideReference { get; set; }
