@@ -255,9 +255,18 @@ namespace Com.Logos.Sync.Client
 				return m_items.TryGetValue(id, out var item) ? item : null;
 		}
 
-		public SyncClientItemState GetItemState(string id) => null;
+		// states by their .NET numbers: 0 synced, 1 modified (nothing here needs a download)
+		public SyncClientItemState GetItemState(string id)
+		{
+			lock (m_items)
+				return m_items.ContainsKey(id) ? SyncClientItemState.ForValue(Java.Lang.Integer.ValueOf(m_modifiedIds.Contains(id) ? 1 : 0)) : null;
+		}
 
-		public int CountSyncItemState(SyncClientItemState state) => 0;
+		public int CountSyncItemState(SyncClientItemState state)
+		{
+			lock (m_items)
+				return m_items.Keys.Count(id => GetItemState(id).Equals(state));
+		}
 
 		public void RepairSyncItem(string id)
 		{
