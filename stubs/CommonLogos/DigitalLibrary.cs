@@ -17,18 +17,35 @@ namespace Com.Logos.Digitallibrary
 		ResourceTextRange CreateTextRangeFromIndexedOffset(int indexedOffset, int indexedLength, WorkState state);
 	}
 
-	public abstract class ResourceTextRange : Object
+	// The host's text range: a span of a resource's indexed text and the rich text XML the host gives for it.
+	public sealed class ResourceTextRange : Object
 	{
-		public abstract int IndexedOffset { get; }
-		public abstract int IndexedLength { get; }
-		public abstract string GetRichTextContent(WorkState state);
+		public ResourceTextRange(int indexedOffset, int indexedLength, string richTextContent)
+		{
+			IndexedOffset = indexedOffset;
+			IndexedLength = indexedLength;
+			m_richTextContent = richTextContent;
+		}
+
+		public int IndexedOffset { get; }
+		public int IndexedLength { get; }
+		public string GetRichTextContent(WorkState state) => m_richTextContent;
+
+		readonly string m_richTextContent;
 	}
 
-	public abstract class ResourceMilestoneIndex : Object
+	// The host's milestone index of a resource: the milestones the Host or a test added.
+	public sealed class ResourceMilestoneIndex : Object
 	{
-		public abstract IList<string> DataTypeNames { get; }
-		public abstract ResourceTextRange GetMilestoneTextRange(IDataTypeReference reference, bool allowFallback);
-		public abstract IList<Milestone> GetMilestonesInRange(string dataTypeName, int indexedOffset, int indexedLength);
+		public IList<string> DataTypeNames { get; } = new List<string>();
+		public IList<Milestone> Milestones { get; } = new List<Milestone>();
+
+		public ResourceTextRange GetMilestoneTextRange(IDataTypeReference reference, bool allowFallback) =>
+			Milestones.FirstOrDefault(x => x.Reference.SaveToString() == reference.SaveToString())?.TextRange;
+
+		public IList<Milestone> GetMilestonesInRange(string dataTypeName, int indexedOffset, int indexedLength) =>
+			Milestones.Where(x => x.Reference.DataTypeName == dataTypeName && x.TextRange.IndexedOffset < indexedOffset + indexedLength &&
+				indexedOffset < x.TextRange.IndexedOffset + x.TextRange.IndexedLength).ToList();
 	}
 
 	public sealed class ResourcePosition : Object
@@ -99,6 +116,14 @@ namespace Com.Logos.Digitallibrary
 		public IList<string> UserTags { get => Get<IList<string>>(ResourceField.UserTags); set => DictValues[ResourceField.UserTags] = value; }
 		public string Version { get => Get<string>(ResourceField.Version); set => DictValues[ResourceField.Version] = value; }
 
+		internal ResourceInfo WithFields(ResourceFieldSet fields)
+		{
+			var info = new ResourceInfo { RecordId = RecordId };
+			foreach (var field in fields.Fields.Where(DictValues.ContainsKey))
+				info.DictValues[field] = DictValues[field];
+			return info;
+		}
+
 		T Get<T>(ResourceField field) => DictValues.TryGetValue(field, out var value) ? (T) value : default;
 	}
 
@@ -126,6 +151,24 @@ namespace Com.Logos.Digitallibrary
 
 namespace Com.Logos.Lbxlsreader
 {
+	// The resources the host's reader opened: id, version, milestone index and the text ranges the Host or a test gave them.
+	public sealed class LbxlsResource : Object, IResource
+	{
+		public LbxlsResource(string resourceId, string version)
+		{
+			ResourceId = resourceId;
+			Version = version;
+		}
+
+		public string ResourceId { get; }
+		public string Version { get; }
+		public ResourceMilestoneIndex LocalMilestoneIndex { get; set; }
+		public IList<ResourceTextRange> TextRanges { get; } = new List<ResourceTextRange>();
+
+		public ResourceTextRange CreateTextRangeFromIndexedOffset(int indexedOffset, int indexedLength, WorkState state) =>
+			TextRanges.FirstOrDefault(x => x.IndexedOffset == indexedOffset && x.IndexedLength == indexedLength) ?? new ResourceTextRange(indexedOffset, indexedLength, "");
+	}
+
 	public sealed class JavaOpenResourceHelper : Object
 	{
 		public IDictionary<string, IResource> Resources { get; } = new Dictionary<string, IResource>();
@@ -136,7 +179,7 @@ namespace Com.Logos.Lbxlsreader
 
 namespace Com.Logos.Commonlogos
 {
-	// The host's library catalog: the resources the Host or a test added, and which of them are local.
+	// The host's library catalog: the resources the Host or a test added, which of them are local, their alternate ids and milestone data types.
 	public sealed class LibraryCatalog : Object
 	{
 		public IList<ResourceInfo> Resources { get; } = new List<ResourceInfo>();
@@ -145,12 +188,15 @@ namespace Com.Logos.Commonlogos
 
 		public bool IsResourceLocal(string resourceId) => LocalResourceIds.Contains(resourceId);
 
-		public IResourceInfo GetResourceInfo(string resourceId, ResourceFieldSet fields) => Resources.FirstOrDefault(x => x.ResourceId == resourceId);
+		public IResourceInfo GetResourceInfo(string resourceId, ResourceFieldSet fields) => GetResourceInfos(null, false, null, new[] { resourceId }, fields).FirstOrDefault();
 
+		// Each record comes back with only the fields that were asked for.
 		public IList<IResourceInfo> GetResourceInfos(Java.Util.EnumSet downloadStates, bool includeHidden, string filter, IList<string> resourceIds, ResourceFieldSet fields) =>
-			Resources.Where(x => resourceIds.Contains(x.ResourceId)).ToList<IResourceInfo>();
+			Resources.Where(x => resourceIds.Contains(x.ResourceId)).Select(x => x.WithFields(fields)).ToList<IResourceInfo>();
 
-		public string GetAlternateResourceIdForUri(string resourceId) => resourceId;
+		public IDictionary<string, string> AlternateResourceIds { get; } = new Dictionary<string, string>();
+
+		public string GetAlternateResourceIdForUri(string resourceId) => AlternateResourceIds.TryGetValue(resourceId, out var alternateId) ? alternateId : resourceId;
 
 		public IDictionary<string, string> GetResourceIdsAndVersions(IList<string> resourceIds) =>
 			Resources.Where(x => resourceIds.Contains(x.ResourceId)).ToDictionary(x => x.ResourceId, x => x.Version);

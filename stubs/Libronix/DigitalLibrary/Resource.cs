@@ -1,4 +1,4 @@
-// Working replacement for Libronix.DigitalLibrary resources (outside code that can't be had): the abstract resource, text range, milestone and milestone index bases that src/ overrides, declaring exactly the members it overrides.
+// Working replacement for Libronix.DigitalLibrary resources (outside code that can't be had): the abstract resource, text range, milestone and milestone index bases that src/ overrides, declaring exactly the members it overrides, with the public entry that calls each protected ...Core member a job uses.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -15,6 +15,10 @@ namespace Libronix.DigitalLibrary
 		public abstract string Version { get; }
 
 		public abstract bool SupportsTextRanges { get; }
+
+		public ReadOnlyCollection<ResourceMilestoneIndex> MilestoneIndexes => GetMilestoneIndexesCore();
+
+		public ResourceTextRange CreateTextRangeFromIndexedOffset(int nOffset, int nLength) => CreateTextRangeFromIndexedOffsetCore(nOffset, nLength);
 
 		protected abstract ReadOnlyCollection<ResourceMilestoneIndex> GetMilestoneIndexesCore();
 
@@ -48,6 +52,8 @@ namespace Libronix.DigitalLibrary
 		public abstract bool Equals(ResourceTextRange other);
 
 		public abstract string SaveToString();
+
+		public ReadOnlyCollection<RichTextElement> GetRichTextContent(ResourceRichTextSettings settings, IWorkState state) => GetRichTextContentCore(settings, state);
 
 		protected abstract ResourceTextRange ExpandCore(ResourceTextUnit unit);
 
@@ -118,6 +124,12 @@ namespace Libronix.DigitalLibrary
 			DataTypeName = strDataTypeName;
 			ReferenceDataTypeName = strReferenceDataTypeName;
 		}
+
+		public ReadOnlyCollection<ResourceMilestoneQueryResult> FindMilestones(ResourceMilestoneQuery query) => FindMilestonesCore(query);
+
+		public ReadOnlyCollection<ResourceMilestone> GetMilestonesInRange(ResourceMilestone msFirst, ResourceMilestone msLast) => GetMilestonesInRangeCore(msFirst, msLast);
+
+		public ResourceMilestoneRange GetMilestonesInTextRange(ResourceTextRange textRange) => GetMilestonesInTextRangeCore(textRange);
 
 		protected ResourceMilestoneRange CreateMilestoneRange(ResourceMilestone milestone) => new ResourceMilestoneRange(milestone, milestone);
 

@@ -1,4 +1,4 @@
-// Working replacement for Libronix.DigitalLibrary.ResourceManager (outside code that can't be had): the abstract base src/ overrides, declaring exactly the members it overrides.
+// Working replacement for Libronix.DigitalLibrary.ResourceManager (outside code that can't be had): the abstract base src/ overrides, declaring exactly the members it overrides, and OpenResource that calls OpenResourceCore.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Libronix.Utility;
@@ -8,6 +8,12 @@ namespace Libronix.DigitalLibrary
 {
 	public abstract class ResourceManager
 	{
+		public Resource OpenResource(string strResourceId)
+		{
+			OpenResourceCore(strResourceId, false, out var resource);
+			return resource;
+		}
+
 		protected abstract long GetLatestRevisionNumberCore();
 
 		protected abstract string GetResourceManagerIdCore();

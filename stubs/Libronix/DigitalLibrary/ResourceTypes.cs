@@ -1,5 +1,6 @@
 // Working replacement for Libronix.DigitalLibrary resource data types (outside code that can't be had): plain data holders that the resource, milestone and text range bases pass around.
 using System.Collections.Generic;
+using System.Linq;
 using Libronix.DataTypes;
 using Libronix.RichText;
 
@@ -60,6 +61,12 @@ namespace Libronix.DigitalLibrary
 
 	public sealed class ResourceMilestoneQuery
 	{
+		public ResourceMilestoneQuery(DataTypeReference reference, bool allowFallback)
+		{
+			Reference = reference;
+			AllowFallback = allowFallback;
+		}
+
 		public DataTypeReference Reference { get; }
 
 		public DataTypeReference OverrideReference { get; set; }
@@ -83,16 +90,27 @@ namespace Libronix.DigitalLibrary
 		public bool IsFallback { get; }
 	}
 
-	// Rich text settings have no options here: the default settings keep every element.
+	// Rich text settings: the names of the elements to leave out of the content; with none, the settings are the default and keep every element.
 	public sealed class ResourceRichTextSettings
 	{
-		public bool IsDefault => true;
+		public ResourceRichTextSettings(params string[] hiddenElementNames) => m_hiddenElementNames = new HashSet<string>(hiddenElementNames);
 
-		public ResourceRichTextFilter CreateRichTextFilter() => new ResourceRichTextFilter();
+		public bool IsDefault => m_hiddenElementNames.Count == 0;
+
+		public ResourceRichTextFilter CreateRichTextFilter() => new ResourceRichTextFilter(m_hiddenElementNames);
+
+		private readonly HashSet<string> m_hiddenElementNames;
 	}
 
+	// Leaves out the hidden elements, with their content, at any depth.
 	public sealed class ResourceRichTextFilter
 	{
-		public IEnumerable<RichTextElement> Execute(IEnumerable<RichTextElement> elements) => elements;
+		internal ResourceRichTextFilter(HashSet<string> hiddenElementNames) => m_hiddenElementNames = hiddenElementNames;
+
+		public IEnumerable<RichTextElement> Execute(IEnumerable<RichTextElement> elements) =>
+			elements.Where(x => x is RichTextRun || !m_hiddenElementNames.Contains(x.Name))
+				.Select(x => x is RichTextRun ? x : new RichTextElement(x.Name, x.Attributes, Execute(x.Children)));
+
+		private readonly HashSet<string> m_hiddenElementNames;
 	}
 }
