@@ -27,7 +27,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteFacetRequestDto>> csharpDtos)
@@ -82,7 +82,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteFacetResponseDto>> csharpDtos)
@@ -135,7 +135,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteFacetTermDto>> csharpDtos)
@@ -184,7 +184,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteAnchorSettingsDto>> csharpDtos)
@@ -235,7 +235,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteAnchorTextRangeSettingsDto>> csharpDtos)
@@ -290,7 +290,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteAnchorTextRangeLookupDto>> csharpDtos)
@@ -339,7 +339,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 			return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Torbevex.ReaderApp.Android.Documents
 			}
 		}
 
-		public ClippingBase GetClipping(long id) => new DotNetClippingWrapper(m_document.Clippings.FirstOrDefault(c => c.ClippingId.Equals(id)));
+		public ClippingBase GetClipping(long id) => m_document.Clippings.FirstOrDefault(c => c.ClippingId.Equals(id)) is Clipping clipping ? new DotNetClippingWrapper(clipping) : null;
 
 		public void UpdateClipping(ClippingStateHolder clippingData)
 		{

@@ -23,7 +23,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NotesResourceDto>> csharpDtos)
@@ -73,7 +73,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NotesMarkupRangeDto>> csharpDtos)
@@ -127,7 +127,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NotesMarkupDto>> csharpDtos)
@@ -177,7 +177,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncServerInfoDto>> csharpDtos)
@@ -235,7 +235,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncDataDto>> csharpDtos)
@@ -285,7 +285,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncUploadDto>> csharpDtos)
@@ -339,7 +339,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncUploadItemDto>> csharpDtos)

@@ -19,7 +19,9 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Assert.Equal("bible.43.3.16", verse.SaveToString());
 			Assert.Equal("John 3:16", verse.RenderCurrentLocalePlainText());
 			Assert.Equal("Jn 3:16", verse.RenderCurrentLocalePlainTextShort());
-			Assert.True(verse.Equals(bible.GetFormatInfo(new Java.Util.Locale("en", "US")).ParseReference("John 3:16")));
+			var formatInfo = bible.GetFormatInfo(new Java.Util.Locale("en", "US"));
+			Assert.True(verse.Equals(formatInfo.ParseReference("John 3:16")));
+			Assert.Equal((verse.RenderCurrentLocalePlainTextMedium(), "Jn 3:16"), (formatInfo.RenderPlainTextMedium(verse), formatInfo.RenderPlainTextShort(verse)));
 
 			var chapter = bible.TryCreateReferenceForText(bible.TryCreateReference(bible, 43, "3"));
 			Assert.Equal("bible.43.3.1-43.3.36", chapter.SaveToString());

@@ -54,6 +54,21 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Assert.False(File.Exists(OldPath));
 		}
 
+		[Fact]
+		public void MigratedTitleThatAnotherKindHasLeavesEachKindItsOwnDocument()
+		{
+			var clippings = m_service.GetDocumentKind("Clippings");
+			var title = "Shared " + Guid.NewGuid().ToString("N");
+			m_service.AddOrActivateDocument(title, clippings);
+			var id = "old-" + Guid.NewGuid().ToString("N");
+			Write(OldPath, $"('{id}', '2022-01-01T00:00:00Z', '2022-01-01T00:00:00Z', 20, '{title}', null, 0, 0, null, null)");
+
+			new DocumentMigrator(global::Android.App.Application.Context).MigrateDocuments(Mvx.Resolve<DocumentManager>());
+
+			Assert.Equal(id, m_service.FindDocumentInfo(title, null, m_service.GetDocumentKind("PrayerList")).DocumentId);
+			Assert.Equal("Clippings", m_service.FindDocumentInfo(title, null, clippings).DocumentKind.Name);
+		}
+
 		static string OldPath => Path.Combine(global::Android.Content.Context.DatabaseDirectory, "DocumentInfo.db");
 
 		// the old schema with kind ids other than the new database's

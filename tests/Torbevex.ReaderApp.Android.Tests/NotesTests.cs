@@ -98,21 +98,34 @@ namespace Torbevex.ReaderApp.Android.Tests
 		}
 
 		[Fact]
-		public void UnknownIdFromJavaGivesAResultWithoutValueBesideTheKnownOnes()
+		public void UnknownIdFromJavaGivesAResultWithItsErrorBesideTheKnownOnes()
 		{
 			var note = NotesTestData.CreateNote(m_api, new NoteDto.Builder { Content = new NoteContentDto.Builder { RichText = "known" }.Build() }.Build());
 			var unknown = NotesTestData.NewId();
 
 			var got = ((GetNotesResponseDto) m_api.GetNotes(new GetNotesRequestDto.Builder { Ids = NotesTestData.L(unknown, note.Id) }.Build()).Value).Results;
 			Assert.Null(got[0].Value);
+			Assert.Equal("NotFound", got[0].Error.Code);
 			Assert.Equal("known", ((NoteDto) got[1].Value).Content.RichText);
+			Assert.Null(got[1].Error);
 
 			var edit = new NoteOperationDto.Builder { Note = new NoteDto.Builder { Content = new NoteContentDto.Builder { RichText = "edited" }.Build() }.Build(), FieldsToSet = NotesTestData.L(NoteField.FromValue("content")) }.Build();
 			var edited = ((EditNotesResponseDto) m_api.EditNotes(new EditNotesRequestDto.Builder { Ids = NotesTestData.L(note.Id, unknown), Operation = edit }.Build()).Value).Results;
 			Assert.Equal("edited", ((NoteDto) edited[0].Value).Content.RichText);
 			Assert.Null(edited[1].Value);
 
-			Assert.Null(((GetNotebooksResponseDto) m_api.GetNotebooks(new GetNotebooksRequestDto.Builder { Ids = NotesTestData.L(unknown) }.Build()).Value).Results.Single().Value);
+			Assert.Equal("NotFound", ((GetNotebooksResponseDto) m_api.GetNotebooks(new GetNotebooksRequestDto.Builder { Ids = NotesTestData.L(unknown) }.Build()).Value).Results.Single().Error.Code);
+			var markup = m_api.GetNotesMarkup(new GetNotesMarkupRequestDto.Builder().Build());
+			Assert.Equal(("InvalidRequest", null), (markup.Error.Code, markup.Value));
+		}
+
+		// an error's JSON details and inner error come across both ways
+		[Fact]
+		public void ServiceErrorKeepsItsDetailsAndInnerErrorBothWays()
+		{
+			var error = new Facility.Core.ServiceErrorDto("Conflict", "bad") { Details = new Newtonsoft.Json.Linq.JObject { ["field"] = "title" }, InnerError = new Facility.Core.ServiceErrorDto("NotFound") };
+			var back = Notesapi.NotesApiInterop.ToCSharp(Notesapi.NotesApiInterop.ToNative(error));
+			Assert.Equal(("Conflict", "bad", "title", "NotFound"), (back.Code, back.Message, (string) back.Details["field"], back.InnerError.Code));
 		}
 
 		[Fact]

@@ -183,10 +183,11 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Assert.True(services.FileExists(Path.Combine(folder, "a.txt")));
 			services.Move(Path.Combine(folder, "a.txt"), Path.Combine(folder, "b.txt"));
 			Assert.Equal(new[] { Path.Combine(fullFolder, "b.txt") }, services.GetFiles(folder));
-			Assert.True(services.TryDeleteFile(Path.Combine(fullFolder, "b.txt")));
+			Assert.True(services.TryDeleteFile(Path.Combine(folder, "b.txt")));
+			Assert.False(File.Exists(Path.Combine(fullFolder, "b.txt")));
 			Assert.False(services.FileExists(Path.Combine(folder, "b.txt")));
 
-			var database = services.CreateLocalFileDatabase(Path.Combine(fullFolder, "local.db"), new LocalFileDatabaseSettings());
+			var database = services.CreateLocalFileDatabase(Path.Combine(folder, "local.db"), new LocalFileDatabaseSettings());
 			using (var connector = database.CreateConnector())
 			using (connector.OpenConnection())
 			{
@@ -195,6 +196,7 @@ namespace Torbevex.ReaderApp.Android.Tests
 			using (var connector = database.CreateConnector())
 			using (connector.OpenConnection())
 				Assert.Equal(2L, Execute(connector, "select count(*) from Items"));
+			Assert.True(File.Exists(Path.Combine(fullFolder, "local.db")));
 		}
 
 		[Fact]

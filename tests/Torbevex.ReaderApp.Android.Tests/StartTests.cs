@@ -35,7 +35,7 @@ namespace Torbevex.ReaderApp.Android.Tests
 		{
 			try
 			{
-				m_host.Initializer.ForceLocale(new Java.Util.Locale("zh", "rTW"));
+				m_host.Initializer.ForceLocale(new Java.Util.Locale("zh", "TW"));
 				Assert.Equal("zh-Hant", CultureInfo.DefaultThreadCurrentUICulture.Name);
 
 				m_host.Initializer.ForceLocale(new Java.Util.Locale("en", "GB"));
@@ -46,6 +46,12 @@ namespace Torbevex.ReaderApp.Android.Tests
 			{
 				m_host.Initializer.ForceLocale(new Java.Util.Locale("en", "US"));
 			}
+		}
+
+		[Fact]
+		public void TheDebugTraceLogsABraceWithoutArguments()
+		{
+			MvvmCross.Platform.Mvx.Resolve<MvvmCross.Platform.Platform.IMvxTrace>().Trace(MvvmCross.Platform.Platform.MvxTraceLevel.Diagnostic, "Test", "{ brace");
 		}
 
 		[Fact]

@@ -211,6 +211,7 @@ namespace Torbevex.ReaderApp.Android.Tests
 		{
 			var wrapper = new DotNetSyncManagerWrapper();
 			wrapper.SyncNow();
+			Assert.False(wrapper.SyncNowSynchronous(new List<string>()));
 			Assert.Equal(Java(Logos.Sync.Client.SyncManagerState.Waiting), wrapper.State);
 			Assert.Empty(wrapper.SyncClientStates);
 		}

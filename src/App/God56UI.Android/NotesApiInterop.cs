@@ -22,7 +22,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.SyncSuccessDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.SyncSuccessDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncSuccessDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncSuccessDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncSuccessDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
  
@@ -52,7 +52,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.SyncConflictDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.SyncConflictDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncConflictDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncConflictDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncConflictDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
  
@@ -102,7 +102,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.SyncItemDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.SyncItemDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncItemDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncItemDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncItemDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
  
@@ -146,7 +146,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.NoteHeadingDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.NoteHeadingDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteHeadingDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteHeadingDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteHeadingDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
  
@@ -176,7 +176,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.NoteContentDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.NoteContentDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteContentDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteContentDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteContentDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
  
@@ -212,7 +212,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.NoteStyleDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.NoteStyleDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteStyleDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteStyleDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteStyleDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
  
@@ -242,6 +242,6 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.List<global::Torbevex.NotesApi.v1.NoteAnchorsDto> ToCSharp(global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.NoteAnchorsDto> nativeDtos) => nativeDtos?.Select(ToCSharp).ToList();
 
-		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteAnchorsDto> result) => result == null ? null : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteAnchorsDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 	}
 }

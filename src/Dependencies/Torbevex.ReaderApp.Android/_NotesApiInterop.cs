@@ -79,11 +79,11 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Notesapi.V1.Models.Role>? ToNative(global::System.Collections.Generic.IReadOnlyList<global::Torbevex.NotesApi.v1.Role>? csharpDtos) => csharpDtos?.Select(ToNative).ToList();
 
-		public static global::Newtonsoft.Json.Linq.JObject? ToCSharp(global::Java.Lang.Object? nativeDto) => nativeDto == null ? null : new global::Newtonsoft.Json.Linq.JObject(nativeDto);
+		public static global::Newtonsoft.Json.Linq.JObject? ToCSharp(global::Java.Lang.Object? nativeDto) => nativeDto == null ? null : global::Newtonsoft.Json.Linq.JObject.Parse(nativeDto.ToString());
 
 		public static string? ToNative(global::Newtonsoft.Json.Linq.JObject? csharpDto) => csharpDto == null ? null : csharpDto.ToString();
 
-		public static global::Facility.Core.ServiceErrorDto? ToCSharp(global::Com.Torbevex.Facility.ServiceErrorDto? nativeDto) => nativeDto == null ? null : new global::Facility.Core.ServiceErrorDto(nativeDto.Code, nativeDto.Message);
+		public static global::Facility.Core.ServiceErrorDto? ToCSharp(global::Com.Torbevex.Facility.ServiceErrorDto? nativeDto) => nativeDto == null ? null : new global::Facility.Core.ServiceErrorDto(nativeDto.Code, nativeDto.Message) { Details = ToCSharp(nativeDto.Details), InnerError = ToCSharp(nativeDto.InnerError) };
 
 		public static global::Com.Torbevex.Facility.ServiceErrorDto? ToNative(global::Facility.Core.ServiceErrorDto? csharpDto) => csharpDto == null ? null : new global::Com.Torbevex.Facility.ServiceErrorDto(csharpDto.Code, csharpDto.Message, ToNative(csharpDto.Details), ToNative(csharpDto.InnerError));
 

@@ -107,7 +107,7 @@ namespace Torbevex.ReaderApp.Android.App
 
 			public void Trace(MvxTraceLevel level, string tag, string message, params object[] args) => Log(tag, message, args);
 
-			private void Log(string tag, string msg, params object[] args) => global::Android.Util.Log.Debug(tag, msg, args);
+			private void Log(string tag, string msg, params object[] args) => global::Android.Util.Log.Debug(tag, args.Length == 0 ? msg : string.Format(msg, args));
 		}
 	}
 }

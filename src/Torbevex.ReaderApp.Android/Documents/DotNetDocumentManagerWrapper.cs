@@ -158,7 +158,9 @@ namespace Torbevex.ReaderApp.Android.Documents
 		{
 			DigitalLibraryDocuments.DocumentInfo documentInfo = null;
 
-			var normalizedTitlesToDocumentInfo = m_documentManager.GetDocuments().ToDictionary(x => UserTitleUtility.NormalizeTitle(x.Title));
+			// documents of other kinds may share a title: one of this kind is preferred
+			var normalizedTitlesToDocumentInfo = m_documentManager.GetDocuments().GroupBy(x => UserTitleUtility.NormalizeTitle(x.Title))
+				.ToDictionary(x => x.Key, x => x.FirstOrDefault(y => y.Kind == documentKind) ?? x.First());
 
 			var deduplicatedTitle = TitleUtility.ResolveDuplicateTitleWithoutStrippingSuffix(UserTitleUtility.NormalizeTitle(title), t =>
 			{
@@ -170,8 +172,8 @@ namespace Torbevex.ReaderApp.Android.Documents
 			if (deduplicatedTitle != null)
 				normalizedTitlesToDocumentInfo.TryGetValue(deduplicatedTitle, out documentInfo);
 
-			if (documentInfo == null && altTitle != null)
-				normalizedTitlesToDocumentInfo.TryGetValue(UserTitleUtility.NormalizeTitle(altTitle), out documentInfo);
+			if (documentInfo == null && altTitle != null && normalizedTitlesToDocumentInfo.TryGetValue(UserTitleUtility.NormalizeTitle(altTitle), out var altTitleDocumentInfo) && altTitleDocumentInfo.Kind == documentKind)
+				documentInfo = altTitleDocumentInfo;
 
 			return documentInfo;
 		}

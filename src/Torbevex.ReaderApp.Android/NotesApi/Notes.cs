@@ -29,7 +29,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (result is null)
                 return null;
 
-            return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+            return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
         }
 
         public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(
@@ -99,7 +99,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (result is null)
                 return null;
 
-            return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+            return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
         }
 
         public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(
@@ -165,7 +165,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (result is null)
                 return null;
 
-            return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+            return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
         }
 
         public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(
@@ -231,7 +231,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (result is null)
                 return null;
 
-            return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+            return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
         }
 
         public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(
@@ -309,7 +309,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (result is null)
                 return null;
 
-            return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+            return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
         }
 
         public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(
@@ -369,7 +369,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (result is null)
                 return null;
 
-            return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+            return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
         }
 
         public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(

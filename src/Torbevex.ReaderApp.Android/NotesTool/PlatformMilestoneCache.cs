@@ -20,7 +20,7 @@ namespace Torbevex.ReaderApp.Android.NotesTool
 				var builder = new MilestonesDataBuilder();
 
 				// expand the range of the index reference of the next milestone if it is a verse
-				var referenceToIndex = milestones.Where(x => x.Position != null).Where(x => x.Reference != null).ToDictionary(x => x.Reference.SaveToString(), x => x.Position.IndexedOffset);
+				var referenceToIndex = milestones.Where(x => x.Position != null).Where(x => x.Reference != null).GroupBy(x => x.Reference.SaveToString()).ToDictionary(x => x.Key, x => x.First().Position.IndexedOffset);
 
 				foreach (var milestone in milestones)
 				{

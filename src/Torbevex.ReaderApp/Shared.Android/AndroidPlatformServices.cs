@@ -8,7 +8,7 @@ namespace Torbevex.ReaderApp.Android
 	class AndroidPlatformServices : PlatformServices
 	{
 		public override string ApplicationSupportPath => System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
-		public override IConnectorProvider CreateLocalFileDatabase(string path, LocalFileDatabaseSettings settings) => new LocalFileDatabase(path, settings);
+		public override IConnectorProvider CreateLocalFileDatabase(string path, LocalFileDatabaseSettings settings) => new LocalFileDatabase(ResolvePath(path), settings);
 		public override string[] GetFiles(string path) => Directory.GetFiles(ResolvePath(path));
 		public override bool CreateDirectory(string path) => Directory.CreateDirectory(ResolvePath(path)).Exists;
 		public override bool DirectoryExists(string path) => Directory.Exists(ResolvePath(path));
@@ -17,7 +17,7 @@ namespace Torbevex.ReaderApp.Android
 
 		public override bool TryDeleteFile(string path)
 		{
-			return Libronix.Utility.FileUtility.TryDelete(path);
+			return Libronix.Utility.FileUtility.TryDelete(ResolvePath(path));
 		}
 
 	   string ResolvePath(string path)

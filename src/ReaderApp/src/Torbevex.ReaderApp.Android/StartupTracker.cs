@@ -26,12 +26,12 @@ namespace Torbevex.ReaderApp.Android
 
 		public long? StopTimer()
 		{
-			if (m_stopwatch == null)
-				return null;
-
 			long elapsedMilliseconds;
 			lock (m_lock)
 			{
+				if (m_stopwatch == null)
+					return null;
+
 				m_stopwatch.Stop();
 				elapsedMilliseconds = m_stopwatch.ElapsedMilliseconds;
 				m_stopwatch = null;

@@ -61,7 +61,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			return
 				result == null ? null :
-				new ServiceResultOfT( ToNative( result.Value ) );
+				result.IsFailure ? new ServiceResultOfT( ToNative( result.Error ) ) : new ServiceResultOfT( ToNative( result.Value ) );
 		}
 
 
@@ -105,7 +105,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			return
 				result == null ? null :
-				new ServiceResultOfT( ToNative( result.Value ) );
+				result.IsFailure ? new ServiceResultOfT( ToNative( result.Error ) ) : new ServiceResultOfT( ToNative( result.Value ) );
 		}
 
 
@@ -151,7 +151,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			return
 				result == null ? null :
-				new ServiceResultOfT( ToNative( result.Value ) );
+				result.IsFailure ? new ServiceResultOfT( ToNative( result.Error ) ) : new ServiceResultOfT( ToNative( result.Value ) );
 		}
 
 
@@ -207,7 +207,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			return
 				result == null ? null :
-				new ServiceResultOfT( ToNative( result.Value ) );
+				result.IsFailure ? new ServiceResultOfT( ToNative( result.Error ) ) : new ServiceResultOfT( ToNative( result.Value ) );
 		}
 
 
@@ -257,7 +257,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			return
 				result == null ? null :
-				new ServiceResultOfT( ToNative( result.Value ) );
+				result.IsFailure ? new ServiceResultOfT( ToNative( result.Error ) ) : new ServiceResultOfT( ToNative( result.Value ) );
 		}
 
 
@@ -305,7 +305,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			return
 				result == null ? null :
-				new ServiceResultOfT( ToNative( result.Value ) );
+				result.IsFailure ? new ServiceResultOfT( ToNative( result.Error ) ) : new ServiceResultOfT( ToNative( result.Value ) );
 		}
 
 

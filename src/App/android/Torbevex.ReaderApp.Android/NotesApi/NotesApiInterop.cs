@@ -31,7 +31,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 
@@ -77,7 +77,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 
@@ -123,7 +123,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 
@@ -169,7 +169,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 
@@ -215,7 +215,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 
@@ -261,7 +261,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 
@@ -307,7 +307,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (result == null)
 				return null;
-			var serviceResult = new ServiceResultOfT(ToNative(result.Value));
+			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 			return serviceResult;
 		}
 

@@ -64,7 +64,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NoteLabelDto>> csharpDtos)
@@ -123,7 +123,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NoteLabelAttributeDto>> csharpDtos)
@@ -176,7 +176,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NoteClippingDto>> csharpDtos)
@@ -229,7 +229,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NoteStyleStatusDto>> csharpDtos)
@@ -282,7 +282,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NoteStyleChangeDto>> csharpDtos)
@@ -347,7 +347,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NotebookHeadingDto>> csharpDtos)

@@ -23,7 +23,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.FindNotesResponseDto ToNative(NotesServerApiV1.FindNotesResponseDto csharpDto)
@@ -51,7 +51,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.CreateNotesResponseDto ToNative(NotesServerApiV1.CreateNotesResponseDto csharpDto)
@@ -70,7 +70,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.EditNotesResponseDto ToNative(NotesServerApiV1.EditNotesResponseDto csharpDto)
@@ -89,7 +89,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.GetNotebooksResponseDto ToNative(NotesServerApiV1.GetNotebooksResponseDto csharpDto)
@@ -108,7 +108,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.FindNotebooksResponseDto ToNative(NotesServerApiV1.FindNotebooksResponseDto csharpDto)
@@ -129,7 +129,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.CreateNotebooksResponseDto ToNative(NotesServerApiV1.CreateNotebooksResponseDto csharpDto)
@@ -148,7 +148,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.EditNotebooksResponseDto ToNative(NotesServerApiV1.EditNotebooksResponseDto csharpDto)
@@ -167,7 +167,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.GetNotesMarkupResponseDto ToNative(NotesServerApiV1.GetNotesMarkupResponseDto csharpDto)
@@ -189,7 +189,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.GetNoteStyleStatusesResponseDto ToNative(NotesServerApiV1.GetNoteStyleStatusesResponseDto csharpDto)
@@ -208,7 +208,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.ChangeNoteStylesResponseDto ToNative(NotesServerApiV1.ChangeNoteStylesResponseDto csharpDto)
@@ -226,7 +226,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.AutocompleteTagsResponseDto ToNative(NotesServerApiV1.AutocompleteTagsResponseDto csharpDto)
@@ -245,7 +245,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.GetSyncServerInfoResponseDto ToNative(NotesServerApiV1.GetSyncServerInfoResponseDto csharpDto)
@@ -265,7 +265,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.CreateSyncItemsResponseDto ToNative(NotesServerApiV1.CreateSyncItemsResponseDto csharpDto)
@@ -284,7 +284,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.GetSyncItemsResponseDto ToNative(NotesServerApiV1.GetSyncItemsResponseDto csharpDto)
@@ -303,7 +303,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.SyncUpResponseDto ToNative(NotesServerApiV1.SyncUpResponseDto csharpDto)
@@ -322,7 +322,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesApiV1.SyncDownResponseDto ToNative(NotesServerApiV1.SyncDownResponseDto csharpDto)
@@ -345,7 +345,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static NotesServerApiV1.NoteDto ToCSharp(NotesApiV1.NoteDto nativeDto)
@@ -427,7 +427,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static System.Collections.Generic.IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NotesServerApiV1.NoteDto>> csharpDtos)
@@ -495,7 +495,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static System.Collections.Generic.IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NotesServerApiV1.NoteOperationDto>> csharpDtos)
@@ -557,7 +557,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result is null)
 				return null;
 
-			return new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static System.Collections.Generic.IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<NotesServerApiV1.NoteMoveOperationDto>> csharpDtos)

@@ -62,7 +62,7 @@ namespace Torbevex.ReaderApp.Android.DataTypes
 		public string RenderPlainTextMedium(Com.Logos.Datatypes.IDataTypeReference reference)
 		{
 			var r = (DotNetDataTypeReference)reference;
-			return m_formatInfo.RenderReference(r.LibronixReference, DataTypeRenderStyle.Full);
+			return m_formatInfo.RenderReference(r.LibronixReference, DataTypeRenderStyle.Medium);
 		}
 
 		/// <summary>
@@ -71,7 +71,7 @@ namespace Torbevex.ReaderApp.Android.DataTypes
 		public string RenderPlainTextShort(Com.Logos.Datatypes.IDataTypeReference reference)
 		{
 			var r = (DotNetDataTypeReference)reference;
-			return m_formatInfo.RenderReference(r.LibronixReference, DataTypeRenderStyle.Medium);
+			return m_formatInfo.RenderReference(r.LibronixReference, DataTypeRenderStyle.Short);
 		}
 
 

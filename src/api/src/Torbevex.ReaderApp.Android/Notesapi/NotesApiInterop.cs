@@ -42,7 +42,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<Torbevex.NotesApi.v1.NotebookDto>> csharpDtos)
@@ -102,7 +102,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<Torbevex.NotesApi.v1.NotebookOperationDto>> csharpDtos)
@@ -164,7 +164,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<Torbevex.NotesApi.v1.GetNotesRequestDto>> csharpDtos)
@@ -252,7 +252,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<Torbevex.NotesApi.v1.FindNotesRequestDto>> csharpDtos)
@@ -316,7 +316,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<Torbevex.NotesApi.v1.CreateNotesRequestDto>> csharpDtos)
@@ -380,7 +380,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			if (result == null)
 				return null;
 
-			return new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
+			return result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<Torbevex.NotesApi.v1.EditNotesRequestDto>> csharpDtos)

@@ -43,6 +43,12 @@ namespace Torbevex.ReaderApp.Android.Sync
 
 		public override bool SyncNowSynchronous(IList<string> clientNames)
 		{
+			if (m_syncManager == null)
+			{
+				Log.Debug("SyncNowSynchronous called before SyncManager was set.");
+				return false;
+			}
+
 			const SyncPurpose purpose = SyncPurpose.User;
 			return m_syncManager.SyncNowAsync(purpose, clientNames, CancellationToken.None)
 				.ConfigureAwait(continueOnCapturedContext: false).GetAwaiter().GetResult();

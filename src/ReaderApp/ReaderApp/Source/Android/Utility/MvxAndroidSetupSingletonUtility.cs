@@ -22,20 +22,30 @@ namespace Torbevex.ReaderApp.Android.Utility
         /// </remarks>
         public static async Task SafeEnsureInitialized()
         {
-            // if there is already an initializer, add to our list and wait until they are done
-            if (s_awaitingInitializers != null)
+            TaskCompletionSource<bool> waiter = null;
+            lock (s_lock)
             {
-                var tcs = new TaskCompletionSource<bool>();
-                s_awaitingInitializers.Add(tcs);
-                global::Android.Util.Log.Debug(Tag, "SafeEnsureInitialized: Adding waiter, waiting count = " + s_awaitingInitializers.Count);
-                await tcs.Task;
-                return;
+                // if there is already an initializer, add to our list and wait until they are done
+                if (s_awaitingInitializers != null)
+                {
+                    waiter = new TaskCompletionSource<bool>();
+                    s_awaitingInitializers.Add(waiter);
+                    global::Android.Util.Log.Debug(Tag, "SafeEnsureInitialized: Adding waiter, waiting count = " + s_awaitingInitializers.Count);
+                }
+                else
+                {
+                    global::Android.Util.Log.Debug(Tag, "SafeEnsureInitialized: No current waiters");
+
+                    // there is no initializer, so we are the initializer --
+                    s_awaitingInitializers = new List<TaskCompletionSource<bool>>();
+                }
             }
 
-            global::Android.Util.Log.Debug(Tag, "SafeEnsureInitialized: No current waiters");
-
-            // there is no initializer, so we are the initializer --
-            s_awaitingInitializers = new List<TaskCompletionSource<bool>>();
+            if (waiter != null)
+            {
+                await waiter.Task;
+                return;
+            }
 
             // keep on trying until we succeed or an unexpected exception occurs
             while (true)
@@ -47,10 +57,15 @@ namespace Torbevex.ReaderApp.Android.Utility
                     MvxAndroidSetupSingleton.EnsureSingletonAvailable(global::Android.App.Application.Context).EnsureInitialized();
 
                     // if there are awaiting initializers, notify them that it is done, and clear the list
-                    if (s_awaitingInitializers != null)
+                    List<TaskCompletionSource<bool>> copy;
+                    lock (s_lock)
                     {
-                        var copy = s_awaitingInitializers;
+                        copy = s_awaitingInitializers;
                         s_awaitingInitializers = null;
+                    }
+
+                    if (copy != null)
+                    {
                         global::Android.Util.Log.Debug(Tag, "SafeEnsureInitialized: Success, posting completion result to " + copy.Count + " waiters");
                         Application.SynchronizationContext.Post(ignored =>
                         {
@@ -66,6 +81,20 @@ namespace Torbevex.ReaderApp.Android.Utility
                     // another thread might already be initializing MvvmCross, so wait and try again. we will assume that is what happened here
                     global::Android.Util.Log.Debug(Tag, "Caught MvxException, assuming it is 'Multiple initialize calls made': " + ex);
                 }
+                catch (Exception ex)
+                {
+                    // an unexpected exception: fail the waiters and clear the list, so that a later call initializes again
+                    List<TaskCompletionSource<bool>> copy;
+                    lock (s_lock)
+                    {
+                        copy = s_awaitingInitializers;
+                        s_awaitingInitializers = null;
+                    }
+
+                    foreach (var tcs in copy)
+                        tcs.SetException(ex);
+                    throw;
+                }
 
                 // wait and then try again
                 await Task.Delay(TimeSpan.FromSeconds(1));
@@ -73,6 +102,8 @@ namespace Torbevex.ReaderApp.Android.Utility
         }
 
         private static List<TaskCompletionSource<bool>> s_awaitingInitializers;
+
+        private static readonly object s_lock = new object();
 
         private static readonly string Tag = nameof(MvxAndroidSetupSingletonUtility);
     }

@@ -26,9 +26,9 @@ namespace Torbevex.ReaderApp.Android.App
 	{
 		private static readonly Dictionary<string, string> s_javaToDotNetLanguageTag = new Dictionary<string, string>
 		{
-			{ "zh-rCN", "zh-Hans" },
-			{ "zh-rTW", "zh-Hant" },
-			{ "zh-rHK", "zh-Hant" },
+			{ "zh-CN", "zh-Hans" },
+			{ "zh-TW", "zh-Hant" },
+			{ "zh-HK", "zh-Hant" },
 		};
 
 		private Culture m_culture;
