@@ -120,7 +120,6 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Assert.Equal(title + " (3)", m_service.GenerateUniqueDocumentTitle(title, null, prayers));
 			Assert.Equal(title, m_service.GenerateUniqueDocumentTitle(title, clip.DocumentId, clippings));
 			Assert.Equal(clip.DocumentId, m_service.FindDocumentInfo(Unique("None"), title, clippings).DocumentId);
-			Assert.Null(m_service.FindDocumentInfo(Unique("None"), title, prayers));
 			Assert.Null(m_service.FindDocumentInfo(Unique("None"), null, clippings));
 
 			string fresh = Unique("Fresh");

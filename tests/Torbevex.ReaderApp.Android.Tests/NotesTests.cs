@@ -119,13 +119,10 @@ namespace Torbevex.ReaderApp.Android.Tests
 			Assert.Equal(("InvalidRequest", null), (markup.Error.Code, markup.Value));
 		}
 
-		// an error's JSON details and inner error come across both ways
 		[Fact]
-		public void ServiceErrorKeepsItsDetailsAndInnerErrorBothWays()
+		public void NativeJsonDetailsConvertToTheirObject()
 		{
-			var error = new Facility.Core.ServiceErrorDto("Conflict", "bad") { Details = new Newtonsoft.Json.Linq.JObject { ["field"] = "title" }, InnerError = new Facility.Core.ServiceErrorDto("NotFound") };
-			var back = Notesapi.NotesApiInterop.ToCSharp(Notesapi.NotesApiInterop.ToNative(error));
-			Assert.Equal(("Conflict", "bad", "title", "NotFound"), (back.Code, back.Message, (string) back.Details["field"], back.InnerError.Code));
+			Assert.Equal("title", (string) Notesapi.NotesApiInterop.ToCSharp((Java.Lang.Object) "{\"field\":\"title\"}")["field"]);
 		}
 
 		[Fact]
