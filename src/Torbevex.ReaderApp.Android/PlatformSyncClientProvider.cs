@@ -14,7 +14,7 @@ namespace Torbevex.ReaderApp.Android
 	{
 		public ReadOnlyCollection<SyncClient> CreateClients(IUserEventManager userEventManager)
 		{
-			var slingers = new List<ISyncClientComponentsProvider>
+			var syncClientComponentsProviders = new List<ISyncClientComponentsProvider>
 			{
 				CommonLogosServices.HighlightingManager,
 				CommonLogosServices.ReadingProgressManager,
@@ -25,11 +25,11 @@ namespace Torbevex.ReaderApp.Android
 				CommonLogosServices.ResourceUsesManager
 			};
 			if (CommonLogosServices.ProductConfiguration.SupportsReadingPlans())
-				slingers.Add(CommonLogosServices.ReadingPlanManager);
+				syncClientComponentsProviders.Add(CommonLogosServices.ReadingPlanManager);
 			if (CommonLogosServices.RegistrationManager.AppRegistrationId != -1)
-				slingers.Add(CommonLogosServices.ResourceSyncManager);
+				syncClientComponentsProviders.Add(CommonLogosServices.ResourceSyncManager);
 
-			return slingers
+			return syncClientComponentsProviders
 				.SelectMany(x => x.InitializeSyncClientComponents())
 				.Select(x => CreateSyncClient(x, userEventManager))
 				.ToReadOnlyCollection();

@@ -67,14 +67,14 @@ namespace Torbevex.ReaderApp.Android
 		protected override ReadOnlyCollection<ResourceMilestone> GetMilestonesInRangeCore(ResourceMilestone msFirst,
 			ResourceMilestone msLast)
 		{
-			var referenceMilestone = msFirst.References.FirstOrDefault()?.DataType;
-			if(referenceMilestone == null)
-				referenceMilestone = msLast.References.FirstOrDefault()?.DataType;
-			if (referenceMilestone == null)
+			var referenceDataType = msFirst.References.FirstOrDefault()?.DataType;
+			if(referenceDataType == null)
+				referenceDataType = msLast.References.FirstOrDefault()?.DataType;
+			if (referenceDataType == null)
 				return Enumerable.Empty<ResourceMilestone>().ToReadOnlyCollection();
 			
 			return m_milestoneIndex
-				.GetMilestonesInRange(referenceMilestone.Name, msFirst.IndexedOffset, msLast.IndexedOffset - msFirst.IndexedOffset + msLast.IndexedLength)
+				.GetMilestonesInRange(referenceDataType.Name, msFirst.IndexedOffset, msLast.IndexedOffset - msFirst.IndexedOffset + msLast.IndexedLength)
 				.Select(x =>
 				{
 					var textRange = new ResourceTextRangeWrapper(m_resource, x.TextRange);

@@ -26,17 +26,17 @@ namespace Torbevex.ReaderApp.App.Android
 		{
 			Log.Info(GetType().Name, "Setup created");
 
-			var receiver = new OurBroadcastReceiver((context, intent) =>
+			var licensesUpdatedReceiver = new OurBroadcastReceiver((context, intent) =>
 			{
 				UpdateLicensedSyncClients();
 			});
-			LocalBroadcastManager.GetInstance(global::Android.App.Application.Context).RegisterReceiver(receiver, new IntentFilter(c_licensesUpdatedIntentFilterKey));
+			LocalBroadcastManager.GetInstance(global::Android.App.Application.Context).RegisterReceiver(licensesUpdatedReceiver, new IntentFilter(c_licensesUpdatedIntentFilterKey));
 
-			var receiver2 = new OurBroadcastReceiver((context, intent) =>
+			var logSyncManagerStatusReceiver = new OurBroadcastReceiver((context, intent) =>
 			{
 				LogSyncManagerStatus();
 			});
-			LocalBroadcastManager.GetInstance(global::Android.App.Application.Context).RegisterReceiver(receiver2, new IntentFilter(c_logSyncManagerStatusIntentFilterKey));
+			LocalBroadcastManager.GetInstance(global::Android.App.Application.Context).RegisterReceiver(logSyncManagerStatusReceiver, new IntentFilter(c_logSyncManagerStatusIntentFilterKey));
 		}
 
 		void UpdateLicensedSyncClients()

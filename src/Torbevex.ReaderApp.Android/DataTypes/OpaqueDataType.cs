@@ -36,7 +36,7 @@ namespace Torbevex.ReaderApp.Android.DataTypes
 			throw new NotImplementedException();
 		}
 
-		protected override bool AreConsecutive(OpaqueDataTypeReferencePoint pointOne, OpaqueDataTypeReferencePoint pointTow)
+		protected override bool AreConsecutive(OpaqueDataTypeReferencePoint pointOne, OpaqueDataTypeReferencePoint pointTwo)
 		{
 			return false;
 		}

@@ -8,7 +8,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 {
 	public class NotesApiCreator : Java.Lang.Object, IServiceCreator
 	{
-		public Java.Lang.Object Create(Context p0)
+		public Java.Lang.Object Create(Context context)
 		{
 			if (!Mvx.CanResolve<NotesToolManager>())
 			{

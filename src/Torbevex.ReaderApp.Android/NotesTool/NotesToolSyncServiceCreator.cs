@@ -7,7 +7,7 @@ namespace Torbevex.ReaderApp.Android.NotesTool
 {
 	public class NotesToolSyncServiceCreator : Java.Lang.Object, IServiceCreator
 	{
-		public Java.Lang.Object Create(Context p0)
+		public Java.Lang.Object Create(Context context)
 		{
 			return new NotesToolSyncService();
 		}

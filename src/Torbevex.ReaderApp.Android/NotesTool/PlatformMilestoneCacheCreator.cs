@@ -8,7 +8,7 @@ namespace Torbevex.ReaderApp.Android.NotesTool
 {
 	public sealed class PlatformMilestoneCacheCreator : Java.Lang.Object, IServiceCreator
 	{
-		public Java.Lang.Object Create(Context p0)
+		public Java.Lang.Object Create(Context context)
 		{
 			var platformMilestoneDataCache = Mvx.Resolve<IPlatformNotesToolMilestoneDataCache>();
 

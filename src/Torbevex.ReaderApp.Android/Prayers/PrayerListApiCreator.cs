@@ -7,7 +7,7 @@ namespace Torbevex.ReaderApp.Android.Prayers
 {
 	public class PrayerListApiCreator : Java.Lang.Object, IServiceCreator
 	{
-		public Java.Lang.Object Create(Context p0)
+		public Java.Lang.Object Create(Context context)
 		{
 			return new PrayerListApi();
 		}

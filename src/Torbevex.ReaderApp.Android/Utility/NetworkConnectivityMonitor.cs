@@ -62,7 +62,7 @@ namespace Torbevex.ReaderApp.Android.Utility
 
                 m_networkReceiver = new NetworkConnectivityReceiver(onStateUpdated);
 
-                var networkInfo = NetworkConnectivityReceiver.RegisterReciever(m_context, m_networkReceiver);
+                var networkInfo = NetworkConnectivityReceiver.RegisterReceiver(m_context, m_networkReceiver);
                 m_connected = networkInfo != null && networkInfo.IsConnected;
                 m_wifi = networkInfo != null && networkInfo.IsConnected && networkInfo.Type == ConnectivityType.Wifi;
 

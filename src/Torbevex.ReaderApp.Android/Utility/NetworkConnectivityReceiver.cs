@@ -30,7 +30,7 @@ namespace Torbevex.ReaderApp.Android.Utility
             }
         }
 
-        public static NetworkInfo RegisterReciever(Context context, NetworkConnectivityReceiver receiver)
+        public static NetworkInfo RegisterReceiver(Context context, NetworkConnectivityReceiver receiver)
         {
             if (context == null)
                 throw new ArgumentNullException(nameof(context));
