@@ -49,10 +49,8 @@ namespace Torbevex.ReaderApp.Android
 			var result = new List<ResourceInfo>(javaResourceInfos.Count);
 
 			foreach (IJavaResourceInfo resourceInfo in javaResourceInfos)
-			{
-				ResourceInfo dotNetResourceInfo = Convert((JavaResourceInfo)resourceInfo);
-				result.Add(dotNetResourceInfo);
-			}
+				result.Add(Convert(resourceInfo));
+
 			return result.ToReadOnlyCollection();
 		}
 

@@ -12,15 +12,13 @@ namespace Torbevex.ReaderApp.Android.DataTypes
 		private readonly DotNetBibleReference[] m_bibleReferences;
 
 		public NamedBibleReferenceRangeData(Libronix.DataTypes.Bible.NamedBibleReferenceRangeData namedReferenceRangeData)
-			{
-			  m_lbxNamedBibleReferenceRangeData = namedReferenceRangeData;
+		{
+			m_lbxNamedBibleReferenceRangeData = namedReferenceRangeData;
 
-			  DotNetBibleReference[] bibleReferenceRanges = m_lbxNamedBibleReferenceRangeData.References.OfType<BibleReferenceRange>()
+			m_bibleReferences = m_lbxNamedBibleReferenceRangeData.References.OfType<BibleReferenceRange>()
 				.Select(x => new DotNetBibleReferenceRange(x))
 				.ToArray();
-
-			  m_bibleReferences = bibleReferenceRanges;
-			}
+		}
 
 		public string Name { get { return m_lbxNamedBibleReferenceRangeData.Name.ToString(); } }
 		public string Title { get { return TitleWithCulture(Culture.Current); } }
@@ -32,8 +30,7 @@ namespace Torbevex.ReaderApp.Android.DataTypes
 
 		public IBibleReference[] GetReferences()
 		{
-			IBibleReference[] bibleReferences = m_bibleReferences;
-			return bibleReferences;
+			return m_bibleReferences;
 		}
 
 		public bool IsHidden { get { return m_lbxNamedBibleReferenceRangeData.IsHidden; } }

@@ -37,8 +37,7 @@ namespace Torbevex.ReaderApp.Android.Sync
 				return;
 			}
 
-			const SyncPurpose purpose = SyncPurpose.User;
-			m_syncManager.SyncNow(purpose);
+			m_syncManager.SyncNow(SyncPurpose.User);
 		}
 
 		public override bool SyncNowSynchronous(IList<string> clientNames)
@@ -49,8 +48,7 @@ namespace Torbevex.ReaderApp.Android.Sync
 				return false;
 			}
 
-			const SyncPurpose purpose = SyncPurpose.User;
-			return m_syncManager.SyncNowAsync(purpose, clientNames, CancellationToken.None)
+			return m_syncManager.SyncNowAsync(SyncPurpose.User, clientNames, CancellationToken.None)
 				.ConfigureAwait(continueOnCapturedContext: false).GetAwaiter().GetResult();
 		}
 

@@ -93,7 +93,7 @@ namespace Torbevex.ReaderApp.Android.Sync
 			if (dotNetResult == null)
 				return null;
 
-			var eventArgs = new Com.Logos.Sync.Client.SyncClientSyncResult
+			return new Com.Logos.Sync.Client.SyncClientSyncResult
 			{
 				UploadSuccessCount = dotNetResult.UploadSuccessCount,
 				UploadConflictCount = dotNetResult.UploadConflictCount,
@@ -104,8 +104,6 @@ namespace Torbevex.ReaderApp.Android.Sync
 				DownloadNeededCount = dotNetResult.DownloadNeededCount,
 				DownloadErrorCount = dotNetResult.DownloadErrorCount,
 			};
-
-			return eventArgs;
 		}
 
 		public static Com.Logos.Sync.SyncMilestones ConvertToJavaSyncMilestones(Logos.Sync.SyncMilestones milestones)
@@ -314,7 +312,7 @@ namespace Torbevex.ReaderApp.Android.Sync
 			if (json == null)
 				return null;
 
-			return (SyncItem) JsonUtility.FromJson<T>(json, SyncJsonUtility.CreateInputSettings<T>());
+			return JsonUtility.FromJson<T>(json, SyncJsonUtility.CreateInputSettings<T>());
 		}
 
 		static readonly System.Collections.ObjectModel.ReadOnlyDictionary<string, Func<string, SyncItem>> s_dotNetSyncItemCreatorMapping;
