@@ -20,7 +20,7 @@ namespace Torbevex.ReaderApp.Android
 			return Libronix.Utility.FileUtility.TryDelete(ResolvePath(path));
 		}
 
-	   string ResolvePath(string path)
+		string ResolvePath(string path)
 		{
 			if (!Path.IsPathRooted(path))
 				path = Path.Combine(ApplicationSupportPath, path);

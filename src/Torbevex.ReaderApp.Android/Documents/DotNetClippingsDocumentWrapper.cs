@@ -80,7 +80,7 @@ namespace Torbevex.ReaderApp.Android.Documents
 		}
 
 
-		// Primary issue is that Clipping Document's ClippingId is eqaully set to the bookmarkId in DLs
+		// Primary issue is that Clipping Document's ClippingId is equally set to the bookmarkId in DLs
 		// I return the first one to have the same ClippingId because previously the second indexed clipping
 		// with the bookmarkId was deleted when a user deleted a highlight while in the DL. It never matched
 		// anything.

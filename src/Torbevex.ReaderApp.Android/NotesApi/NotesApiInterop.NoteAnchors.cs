@@ -44,7 +44,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 					Workflow = ToNative( csharpDto.Workflow ),
 					Guide = ToNative( csharpDto.Guide ),
 					Extra = ToNative( csharpDto.Extra )
-				}.Build();;
+				}.Build();
 		}
 
 		public static IList<Com.Torbevex.Notesapi.V1.Models.NoteAnchorDto> ToNative( IReadOnlyList<NoteAnchorDto> csharpDtos )
@@ -88,7 +88,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 				new Com.Torbevex.Notesapi.V1.Models.NoteAnchorReferenceDto.Builder
 				{
 					Raw = ToNative( csharpDto.Raw )
-				}.Build();;
+				}.Build();
 		}
 
 		public static IList<Com.Torbevex.Notesapi.V1.Models.NoteAnchorReferenceDto> ToNative( IReadOnlyList<NoteAnchorReferenceDto> csharpDtos )
@@ -134,7 +134,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 				{
 					Text = ToNative( csharpDto.Text ),
 					Language = ToNative( csharpDto.Language )
-				}.Build();;
+				}.Build();
 		}
 
 		public static IList<Com.Torbevex.Notesapi.V1.Models.NoteAnchorHeadwordDto> ToNative( IReadOnlyList<NoteAnchorHeadwordDto> csharpDtos )
@@ -190,7 +190,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 					Saved = ToNative( csharpDto.Saved ),
 					Lookup = ToNative( csharpDto.Lookup ),
 					InputId = ToNative( csharpDto.InputId )
-				}.Build();;
+				}.Build();
 		}
 
 		public static IList<Com.Torbevex.Notesapi.V1.Models.NoteAnchorTextRangeDto> ToNative( IReadOnlyList<NoteAnchorTextRangeDto> csharpDtos )
@@ -240,7 +240,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 					Version = ToNative( csharpDto.Version ),
 					Offset = ToNative( csharpDto.Offset ),
 					Length = ToNative( csharpDto.Length )
-				}.Build();;
+				}.Build();
 		}
 
 		public static IList<Com.Torbevex.Notesapi.V1.Models.NoteAnchorWikipediaDto> ToNative( IReadOnlyList<NoteAnchorWikipediaDto> csharpDtos )
@@ -288,7 +288,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 					TemplateId = ToNative( csharpDto.TemplateId ),
 					WorkflowKey = ToNative( csharpDto.WorkflowKey ),
 					ResponseId = ToNative( csharpDto.ResponseId )
-				}.Build();;
+				}.Build();
 		}
 
 		public static IList<Com.Torbevex.Notesapi.V1.Models.NoteAnchorWorkflowDto> ToNative( IReadOnlyList<NoteAnchorWorkflowDto> csharpDtos )
@@ -334,7 +334,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 				{
 					Section = ToNative( csharpDto.Section ),
 					Info = ToNative( csharpDto.Info )
-				}.Build();;
+				}.Build();
 		}
 	}
 }

@@ -15,11 +15,11 @@ using ServiceResult = Facility.Core.ServiceResult;
 namespace Torbevex.ReaderApp.Android.Notesapi
 {
 	/// <summary>
-	/// A convience class for converting from C# and Android-specific types.
+	/// A convenience class for converting from C# and Android-specific types.
 	/// </summary>
 	public static partial class NotesApiInterop
 	{
-		// #region NotebookDto
+		#region NotebookDto
 
 		public static IList<global::Com.Torbevex.Notesapi.V1.Models.NotebookDto?>? ToNative(IReadOnlyList<Torbevex.NotesApi.v1.NotebookDto>? csharpDtos)
 		{
@@ -53,9 +53,9 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion NotebookDto
+		#endregion NotebookDto
 
-		/// #region NotebookOperationDto
+		#region NotebookOperationDto
 
 		public static Torbevex.NotesApi.v1.NotebookOperationDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NotebookOperationDto nativeDto)
 		{
@@ -113,9 +113,9 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion NotebookOperationDto
+		#endregion NotebookOperationDto
 		
-		/// #region GetNotesRequestDto
+		#region GetNotesRequestDto
 
 		public static Torbevex.NotesApi.v1.GetNotesRequestDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.GetNotesRequestDto nativeDto)
 		{
@@ -175,9 +175,9 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion GetNotesRequestDto
+		#endregion GetNotesRequestDto
 		
-		/// #region FindNotesRequestDto
+		#region FindNotesRequestDto
 
 		public static Torbevex.NotesApi.v1.FindNotesRequestDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.FindNotesRequestDto nativeDto)
 		{
@@ -263,9 +263,9 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion FindNotesRequestDto
+		#endregion FindNotesRequestDto
 		
-		/// #region CreateNotesRequestDto
+		#region CreateNotesRequestDto
 
 		public static Torbevex.NotesApi.v1.CreateNotesRequestDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.CreateNotesRequestDto nativeDto)
 		{
@@ -327,9 +327,9 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion CreateNotesRequestDto
+		#endregion CreateNotesRequestDto
 		
-		/// #region EditNotesRequestDto
+		#region EditNotesRequestDto
 
 		public static Torbevex.NotesApi.v1.EditNotesRequestDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.EditNotesRequestDto nativeDto)
 		{
@@ -391,9 +391,9 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion EditNotesRequestDto
+		#endregion EditNotesRequestDto
 		
-		/// #region GetNotebooksRequestDto
+		#region GetNotebooksRequestDto
 
 		public static Torbevex.NotesApi.v1.GetNotebooksRequestDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.GetNotebooksRequestDto nativeDto)
 		{
@@ -429,6 +429,6 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 			return csharpDtos.Select(ToNative).ToList();
 		}
 		
-		// #endregion GetNotebooksRequestDto
+		#endregion GetNotebooksRequestDto
 	}
 }

@@ -25,8 +25,8 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncSuccessDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncSuccessDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
- 
- 		public static global::Torbevex.NotesApi.v1.SyncConflictDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.SyncConflictDto nativeDto)
+
+		public static global::Torbevex.NotesApi.v1.SyncConflictDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.SyncConflictDto nativeDto)
 		{
 			if (nativeDto == null)
 				return null;
@@ -55,8 +55,8 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncConflictDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncConflictDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
- 
- 		public static global::Torbevex.NotesApi.v1.SyncItemDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.SyncItemDto nativeDto)
+
+		public static global::Torbevex.NotesApi.v1.SyncItemDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.SyncItemDto nativeDto)
 		{
 			if (nativeDto == null)
 				return null;
@@ -105,8 +105,8 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncItemDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.SyncItemDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
- 
- 		public static global::Torbevex.NotesApi.v1.NoteHeadingDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteHeadingDto nativeDto)
+
+		public static global::Torbevex.NotesApi.v1.NoteHeadingDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteHeadingDto nativeDto)
 		{
 			if (nativeDto == null)
 				return null;
@@ -149,8 +149,8 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteHeadingDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteHeadingDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
- 
- 		public static global::Torbevex.NotesApi.v1.NoteContentDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteContentDto nativeDto)
+
+		public static global::Torbevex.NotesApi.v1.NoteContentDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteContentDto nativeDto)
 		{
 			if (nativeDto == null)
 				return null;
@@ -179,8 +179,8 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteContentDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteContentDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
- 
- 		public static global::Torbevex.NotesApi.v1.NoteStyleDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteStyleDto nativeDto)
+
+		public static global::Torbevex.NotesApi.v1.NoteStyleDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteStyleDto nativeDto)
 		{
 			if (nativeDto == null)
 				return null;
@@ -215,8 +215,8 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static global::Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteStyleDto> result) => result == null ? null : result.IsFailure ? new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new global::Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 
 		public static global::System.Collections.Generic.IList<global::Com.Torbevex.Facility.ServiceResultOfT> ToNative(global::System.Collections.Generic.IReadOnlyList<global::Facility.Core.ServiceResult<global::Torbevex.NotesApi.v1.NoteStyleDto>> csharpDtos) => csharpDtos?.Select(ToNative).ToList();
- 
- 		public static global::Torbevex.NotesApi.v1.NoteAnchorsDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteAnchorsDto nativeDto)
+
+		public static global::Torbevex.NotesApi.v1.NoteAnchorsDto ToCSharp(global::Com.Torbevex.Notesapi.V1.Models.NoteAnchorsDto nativeDto)
 		{
 			if (nativeDto == null)
 				return null;

@@ -6,9 +6,6 @@ using Com.Torbevex.Notesapi.V1.Models;
 using Com.Torbevex.Facility;
 using System.Diagnostics.CodeAnalysis;
 using Facility.Core;
-using JavaUUID = Java.Util.UUID;
-using JOBJ = Newtonsoft.Json.Linq.JObject;
-using JTOK = Newtonsoft.Json.Linq.JToken;
 using Sytato.Utility;
 
 #nullable enable
