@@ -12,34 +12,34 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteFacetRequestDto> ToNative(IReadOnlyList<csharp.NoteFacetRequestDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteFacetRequestDto> ToCSharp(IList<NoteFacetRequestDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteFacetRequestDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteFacetRequestDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 		public static csharp.NoteFacetResponseDto ToCSharp(NoteFacetResponseDto nativeDto)
 		{
 			if (nativeDto == null)
-			return null;
+				return null;
 			return new csharp.NoteFacetResponseDto
 			{
 				Field = ToCSharp(nativeDto.Field),
@@ -53,7 +53,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static NoteFacetResponseDto ToNative(csharp.NoteFacetResponseDto csharpDto)
 		{
 			if (csharpDto == null)
-			return null;
+				return null;
 			return new NoteFacetResponseDto.Builder
 			{
 				Field = ToNative(csharpDto.Field),
@@ -67,34 +67,34 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteFacetResponseDto> ToNative(IReadOnlyList<csharp.NoteFacetResponseDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteFacetResponseDto> ToCSharp(IList<NoteFacetResponseDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteFacetResponseDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteFacetResponseDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 		public static csharp.NoteFacetTermDto ToCSharp(NoteFacetTermDto nativeDto)
 		{
 			if (nativeDto == null)
-			return null;
+				return null;
 			return new csharp.NoteFacetTermDto
 			{
 				Value = ToCSharp(nativeDto.Value),
@@ -107,7 +107,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static NoteFacetTermDto ToNative(csharp.NoteFacetTermDto csharpDto)
 		{
 			if (csharpDto == null)
-			return null;
+				return null;
 			return new NoteFacetTermDto.Builder
 			{
 				Value = ToNative(csharpDto.Value),
@@ -120,34 +120,34 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteFacetTermDto> ToNative(IReadOnlyList<csharp.NoteFacetTermDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteFacetTermDto> ToCSharp(IList<NoteFacetTermDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteFacetTermDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteFacetTermDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 		public static csharp.NoteAnchorSettingsDto ToCSharp(NoteAnchorSettingsDto nativeDto)
 		{
 			if (nativeDto == null)
-			return null;
+				return null;
 			return new csharp.NoteAnchorSettingsDto
 			{
 				TextRange = ToCSharp(nativeDto.TextRange)
@@ -158,7 +158,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static NoteAnchorSettingsDto ToNative(csharp.NoteAnchorSettingsDto csharpDto)
 		{
 			if (csharpDto == null)
-			return null;
+				return null;
 			return new NoteAnchorSettingsDto.Builder
 			{
 				TextRange = ToNative(csharpDto.TextRange)
@@ -169,34 +169,34 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteAnchorSettingsDto> ToNative(IReadOnlyList<csharp.NoteAnchorSettingsDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteAnchorSettingsDto> ToCSharp(IList<NoteAnchorSettingsDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteAnchorSettingsDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteAnchorSettingsDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 		public static csharp.NoteAnchorTextRangeSettingsDto ToCSharp(NoteAnchorTextRangeSettingsDto nativeDto)
 		{
 			if (nativeDto == null)
-			return null;
+				return null;
 			return new csharp.NoteAnchorTextRangeSettingsDto
 			{
 				TargetFields = ToCSharp(nativeDto.TargetFields),
@@ -208,7 +208,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static NoteAnchorTextRangeSettingsDto ToNative(csharp.NoteAnchorTextRangeSettingsDto csharpDto)
 		{
 			if (csharpDto == null)
-			return null;
+				return null;
 			return new NoteAnchorTextRangeSettingsDto.Builder
 			{
 				TargetFields = ToNative(csharpDto.TargetFields),
@@ -220,34 +220,34 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteAnchorTextRangeSettingsDto> ToNative(IReadOnlyList<csharp.NoteAnchorTextRangeSettingsDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteAnchorTextRangeSettingsDto> ToCSharp(IList<NoteAnchorTextRangeSettingsDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteAnchorTextRangeSettingsDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteAnchorTextRangeSettingsDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 		public static csharp.NoteAnchorTextRangeLookupDto ToCSharp(NoteAnchorTextRangeLookupDto nativeDto)
 		{
 			if (nativeDto == null)
-			return null;
+				return null;
 			return new csharp.NoteAnchorTextRangeLookupDto
 			{
 				Version = ToCSharp(nativeDto.Version),
@@ -261,7 +261,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static NoteAnchorTextRangeLookupDto ToNative(csharp.NoteAnchorTextRangeLookupDto csharpDto)
 		{
 			if (csharpDto == null)
-			return null;
+				return null;
 			return new NoteAnchorTextRangeLookupDto.Builder
 			{
 				Version = ToNative(csharpDto.Version),
@@ -275,34 +275,34 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteAnchorTextRangeLookupDto> ToNative(IReadOnlyList<csharp.NoteAnchorTextRangeLookupDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteAnchorTextRangeLookupDto> ToCSharp(IList<NoteAnchorTextRangeLookupDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteAnchorTextRangeLookupDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<Com.Torbevex.Facility.ServiceResultOfT> ToNative(IReadOnlyList<Facility.Core.ServiceResult<csharp.NoteAnchorTextRangeLookupDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 		public static csharp.NoteLabelsDto ToCSharp(NoteLabelsDto nativeDto)
 		{
 			if (nativeDto == null)
-			return null;
+				return null;
 			return new csharp.NoteLabelsDto
 			{
 				Items = ToCSharp(nativeDto.Items)
@@ -313,7 +313,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static NoteLabelsDto ToNative(csharp.NoteLabelsDto csharpDto)
 		{
 			if (csharpDto == null)
-			return null;
+				return null;
 			return new NoteLabelsDto.Builder
 			{
 				Items = ToNative(csharpDto.Items)
@@ -324,21 +324,21 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		public static IList<NoteLabelsDto> ToNative(IReadOnlyList<csharp.NoteLabelsDto> csharpDtos)
 		{
 			if (csharpDtos == null)
-			return null;
+				return null;
 			return csharpDtos.Select(ToNative)?.ToList();
 		}
 
 		public static List<csharp.NoteLabelsDto> ToCSharp(IList<NoteLabelsDto> nativeDtos)
 		{
 			if (nativeDtos == null)
-			return null;
+				return null;
 			return nativeDtos.Select(ToCSharp)?.ToList();
 		}
 
 		public static Com.Torbevex.Facility.ServiceResultOfT ToNative(Facility.Core.ServiceResult<csharp.NoteLabelsDto> result)
 		{
 			if (result == null)
-			return null;
+				return null;
 			return result.IsFailure ? new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Error)) : new Com.Torbevex.Facility.ServiceResultOfT(ToNative(result.Value));
 		}
 	}
