@@ -18,9 +18,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (nativeDtos is null)
                 return null;
 
-            var dto = nativeDtos.Select(ToCSharp)?.ToList();
-
-            return dto;
+            return nativeDtos.Select(ToCSharp)?.ToList();
         }
 
         public static Com.Torbevex.Facility.ServiceResultOfT ToNative(
@@ -62,7 +60,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (csharpDto is null)
                 return null;
 
-            var dto = new FindNotebooksRequestDto.Builder
+            return new FindNotebooksRequestDto.Builder
             {
                 Sort = ToNative(csharpDto.Sort),
                 IsTrashed = ToNative(csharpDto.IsTrashed),
@@ -71,8 +69,6 @@ namespace Torbevex.ReaderApp.Android.Notesapi
                 Next = ToNative(csharpDto.Next),
                 UserLanguage = ToNative(csharpDto.UserLanguage),
             }.Build();
-
-            return dto;
         }
 
         public static IList<FindNotebooksRequestDto> ToNative(IReadOnlyList<NotesApi.FindNotebooksRequestDto> csharpDtos)
@@ -88,9 +84,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (nativeDtos is null)
                 return null;
 
-            var dto = nativeDtos.Select(ToCSharp)?.ToList();
-
-            return dto;
+            return nativeDtos.Select(ToCSharp)?.ToList();
         }
 
         public static Com.Torbevex.Facility.ServiceResultOfT ToNative(
@@ -130,15 +124,13 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (csharpDto is null)
                 return null;
 
-            var dto = new CreateNotebooksRequestDto.Builder
+            return new CreateNotebooksRequestDto.Builder
             {
                 Notebooks = ToNative(csharpDto.Notebooks),
                 Operations = ToNative(csharpDto.Operations),
                 NotebookFields = ToNative(csharpDto.NotebookFields),
                 UserLanguage = ToNative(csharpDto.UserLanguage),
             }.Build();
-
-            return dto;
         }
 
         public static IList<CreateNotebooksRequestDto> ToNative(IReadOnlyList<NotesApi.CreateNotebooksRequestDto> csharpDtos)
@@ -154,9 +146,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (nativeDtos is null)
                 return null;
 
-            var dto = nativeDtos.Select(ToCSharp)?.ToList();
-
-            return dto;
+            return nativeDtos.Select(ToCSharp)?.ToList();
         }
 
         public static Com.Torbevex.Facility.ServiceResultOfT ToNative(
@@ -196,15 +186,13 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (csharpDto is null)
                 return null;
 
-            var dto = new EditNotebooksRequestDto.Builder
+            return new EditNotebooksRequestDto.Builder
             {
                 Ids = ToNative(csharpDto.Ids),
                 Operation = ToNative(csharpDto.Operation),
                 NotebookFields = ToNative(csharpDto.NotebookFields),
                 UserLanguage = ToNative(csharpDto.UserLanguage),
             }.Build();
-
-            return dto;
         }
 
         public static IList<EditNotebooksRequestDto> ToNative(IReadOnlyList<NotesApi.EditNotebooksRequestDto> csharpDtos)
@@ -220,9 +208,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (nativeDtos is null)
                 return null;
 
-            var dto = nativeDtos.Select(ToCSharp)?.ToList();
-
-            return dto;
+            return nativeDtos.Select(ToCSharp)?.ToList();
         }
 
         public static Com.Torbevex.Facility.ServiceResultOfT ToNative(
@@ -268,7 +254,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (csharpDto is null)
                 return null;
 
-            var dto = new GetNotesMarkupRequestDto.Builder
+            return new GetNotesMarkupRequestDto.Builder
             {
                 Resource = ToNative(csharpDto.Resource),
                 Ranges = ToNative(csharpDto.Ranges),
@@ -281,8 +267,6 @@ namespace Torbevex.ReaderApp.Android.Notesapi
                 AnchorSettings = ToNative(csharpDto.AnchorSettings),
                 Sources = ToNative(csharpDto.Sources),
             }.Build();
-
-            return dto;
         }
 
         public static IList<GetNotesMarkupRequestDto> ToNative(IReadOnlyList<NotesApi.GetNotesMarkupRequestDto> csharpDtos)
@@ -298,9 +282,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (nativeDtos is null)
                 return null;
 
-            var dto = nativeDtos.Select(ToCSharp)?.ToList();
-
-            return dto;
+            return nativeDtos.Select(ToCSharp)?.ToList();
         }
 
         public static Com.Torbevex.Facility.ServiceResultOfT ToNative(
@@ -337,12 +319,10 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (csharpDto is null)
                 return null;
 
-            var dto = new GetNoteStyleStatusesRequestDto.Builder
+            return new GetNoteStyleStatusesRequestDto.Builder
             {
                 Styles = ToNative(csharpDto.Styles),
             }.Build();
-
-            return dto;
         }
 
         public static IList<GetNoteStyleStatusesRequestDto> ToNative(IReadOnlyList<NotesApi.GetNoteStyleStatusesRequestDto> csharpDtos)
@@ -358,9 +338,7 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (nativeDtos is null)
                 return null;
 
-            var dto = nativeDtos.Select(ToCSharp)?.ToList();
-
-            return dto;
+            return nativeDtos.Select(ToCSharp)?.ToList();
         }
 
         public static Com.Torbevex.Facility.ServiceResultOfT ToNative(
@@ -397,12 +375,10 @@ namespace Torbevex.ReaderApp.Android.Notesapi
             if (csharpDto is null)
                 return null;
 
-            var dto = new ChangeNoteStylesRequestDto.Builder
+            return new ChangeNoteStylesRequestDto.Builder
             {
                 Changes = ToNative(csharpDto.Changes),
             }.Build();
-
-            return dto;
         }
 
         public static IList<ChangeNoteStylesRequestDto> ToNative(IReadOnlyList<NotesApi.ChangeNoteStylesRequestDto> csharpDtos)

@@ -15,32 +15,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.NoteAnchorGuideDto> ToCSharp(IList<NoteAnchorGuideDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.NoteAnchorGuideDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.NoteAnchorGuideDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.NoteTagsDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.NoteTagsDto nativeDto)
@@ -61,32 +57,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.NoteTagsDto> ToCSharp(IList<Com.Torbevex.Notesapi.V1.Models.NoteTagsDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.NoteTagsDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.NoteTagsDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.NoteTagDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.NoteTagDto nativeDto)
@@ -107,32 +99,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.NoteTagDto> ToCSharp(IList<Com.Torbevex.Notesapi.V1.Models.NoteTagDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.NoteTagDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.NoteTagDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.NoteTagPlainDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.NoteTagPlainDto nativeDto)
@@ -153,32 +141,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.NoteTagPlainDto> ToCSharp(IList<Com.Torbevex.Notesapi.V1.Models.NoteTagPlainDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.NoteTagPlainDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.NoteTagPlainDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.NotePlacementDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.NotePlacementDto nativeDto)
@@ -199,32 +183,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.NotePlacementDto> ToCSharp(IList<Com.Torbevex.Notesapi.V1.Models.NotePlacementDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.NotePlacementDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.NotePlacementDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.FindNotesStartDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.FindNotesStartDto nativeDto)
@@ -245,32 +225,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.FindNotesStartDto> ToCSharp(IList<Com.Torbevex.Notesapi.V1.Models.FindNotesStartDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.FindNotesStartDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.FindNotesStartDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.NoteFacetFilterDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.NoteFacetFilterDto nativeDto)
@@ -291,32 +267,28 @@ namespace Torbevex.ReaderApp.Android.Notesapi
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeDtos = csharpDtos.Select(ToNative).ToList();
-			return nativeDtos;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static List<Torbevex.NotesApi.v1.NoteFacetFilterDto> ToCSharp(IList<Com.Torbevex.Notesapi.V1.Models.NoteFacetFilterDto> nativeDtos)
 		{
 			if (nativeDtos == null)
 				return null;
-			var cSharpDtos = nativeDtos.Select(ToCSharp).ToList();
-			return cSharpDtos;
+			return nativeDtos.Select(ToCSharp).ToList();
 		}
 
 		public static ServiceResultOfT ToNative(ServiceResult<Torbevex.NotesApi.v1.NoteFacetFilterDto> result)
 		{
 			if (result == null)
 				return null;
-			var serviceResult = result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
-			return serviceResult;
+			return result.IsFailure ? new ServiceResultOfT(ToNative(result.Error)) : new ServiceResultOfT(ToNative(result.Value));
 		}
 
 		public static IList<ServiceResultOfT> ToNative(IReadOnlyList<ServiceResult<Torbevex.NotesApi.v1.NoteFacetFilterDto>> csharpDtos)
 		{
 			if (csharpDtos == null)
 				return null;
-			var nativeResults = csharpDtos.Select(ToNative).ToList();
-			return nativeResults;
+			return csharpDtos.Select(ToNative).ToList();
 		}
 
 		public static Torbevex.NotesApi.v1.NoteFacetRequestDto ToCSharp(Com.Torbevex.Notesapi.V1.Models.NoteFacetRequestDto nativeDto)
